@@ -1,0 +1,7 @@
+internal interface IInitializable
+{
+	/// <summary>
+	/// Single setup hook with no arguments and no result.
+	/// </summary>
+	void Initialize();
+}

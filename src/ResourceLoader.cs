@@ -1,0 +1,43 @@
+internal static class ResourceLoader
+{
+	private static ResourceCache bft;
+
+	/// <summary>
+	/// ThreadStatic: each thread opens and keeps its own decrypting stream, so threads never share
+	/// a stream position.
+	/// </summary>
+	[global::System.ThreadStatic]
+	private static global::System.IO.Stream bfu;
+
+	// Decryption key for the embedded resource; supply the real 128-byte value.
+	private static readonly byte[] resourceKey = new byte[128];
+
+	/// <summary>
+	/// Synchronized makes this create one cache at most; every call still returns a new reader over
+	/// that shared cache.
+	/// </summary>
+	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+	public static ResourceReader GetReader()
+	{
+		if (bft == null)
+		{
+			bft = new ResourceCache();
+		}
+		return new ResourceReader(bft);
+	}
+
+	public static string GetResourceName()
+	{
+		return StringLookup.avo(-573515195);
+	}
+
+	public static global::System.IO.Stream GetResourceStream()
+	{
+		if (bfu == null)
+		{
+			global::System.IO.Stream manifestResourceStream = typeof(ResourceLoader).Assembly.GetManifestResourceStream("1e0d8c92bde34d7eea5320611af37df9");
+			bfu = StreamCrypto.CreateDecryptingStream(manifestResourceStream, resourceKey, GetResourceName());
+		}
+		return bfu;
+	}
+}
