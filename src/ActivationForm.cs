@@ -71,7 +71,7 @@ public sealed partial class ActivationForm : Form
     private void KeyBox_TextChanged(object sender, EventArgs e)
     {
         string key = GetKey();
-        if (key == LicenseManager.CurrentLicense)
+        if (key == LicenseManager.LicenseKey)
         {
             // Returns before the validity check, so re-entering the stored key shows an error
             // instead of Update.

@@ -18,7 +18,7 @@ internal sealed class ImageResources
 	{
 		if (resourceManager == null)
 		{
-			resourceManager = new global::System.Resources.ResourceManager(StringLookup.avo(-573505887), typeof(ImageResources).Assembly);
+			resourceManager = new global::System.Resources.ResourceManager(StringLookup.Get(-573505887), typeof(ImageResources).Assembly);
 		}
 		return resourceManager;
 	}
@@ -40,6 +40,6 @@ internal sealed class ImageResources
 	{
 		// A missing resource gives null; a resource that is not a Bitmap throws
 		// InvalidCastException.
-		return (global::System.Drawing.Bitmap)GetResourceManager().GetObject(StringLookup.avo(-573505862), resourceCulture);
+		return (global::System.Drawing.Bitmap)GetResourceManager().GetObject(StringLookup.Get(-573505862), resourceCulture);
 	}
 }

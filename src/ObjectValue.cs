@@ -1,7 +1,7 @@
 /// <summary>
 /// Value node of kind 7, the same code TypeHelper gives to object.
 /// </summary>
-internal sealed class ObjectValue : ValueNode
+internal sealed class ObjectValue : TypedValue
 {
 	private object storedValue;
 
@@ -30,9 +30,14 @@ internal sealed class ObjectValue : ValueNode
 		SetStoredValue(value);
 	}
 
-	public override ValueNode CopyFrom(ValueNode source)
+	public override bool IsEqualTo(TypedValue other)
 	{
-		axg(source.bno());
+		return other is ObjectValue && Equals(storedValue, other.GetValue());
+	}
+
+	public override TypedValue CopyFrom(TypedValue source)
+	{
+		SetValueType(source.GetValueType());
 		SetStoredValue(source.GetValue());
 		return this;
 	}
@@ -40,11 +45,11 @@ internal sealed class ObjectValue : ValueNode
 	/// <summary>
 	/// Only the reference is copied, so the clone and the original share the stored object.
 	/// </summary>
-	public override ValueNode Clone()
+	public override TypedValue Clone()
 	{
 		ObjectValue copy = new ObjectValue();
 		copy.SetStoredValue(storedValue);
-		copy.axg(bno());
+		copy.SetValueType(GetValueType());
 		return copy;
 	}
 }

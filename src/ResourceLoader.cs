@@ -28,7 +28,7 @@ internal static class ResourceLoader
 
 	public static string GetResourceName()
 	{
-		return StringLookup.avo(-573515195);
+		return StringLookup.Get(-573515195);
 	}
 
 	public static global::System.IO.Stream GetResourceStream()

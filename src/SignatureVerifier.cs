@@ -8,7 +8,7 @@ internal static class SignatureVerifier
 
 	private static bool blockInit;
 
-	private static readonly CipherKey blockSize = CipherKey.aow(65537uL);
+	private static readonly CipherKey blockSize = CipherKey.FromValue(65537uL);
 
 	private static readonly byte[] streamKey = LoadStreamKey();
 
@@ -92,11 +92,11 @@ internal static class SignatureVerifier
 	{
 		if (values == null)
 		{
-			throw new global::System.ArgumentNullException(StringLookup.avo(-573515452));
+			throw new global::System.ArgumentNullException(StringLookup.Get(-573515452));
 		}
 		if (data == null)
 		{
-			throw new global::System.ArgumentNullException(StringLookup.avo(-573515431));
+			throw new global::System.ArgumentNullException(StringLookup.Get(-573515431));
 		}
 		byte[] part;
 		byte[] array2;

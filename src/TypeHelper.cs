@@ -183,7 +183,7 @@ internal static class TypeHelper
 		global::System.Collections.Generic.Stack<TypeSpecifier> stack = new global::System.Collections.Generic.Stack<TypeSpecifier>();
 		while (true)
 		{
-			if (text.EndsWith(StringLookup.avo(-573517062), global::System.StringComparison.Ordinal))
+			if (text.EndsWith(StringLookup.Get(-573517062), global::System.StringComparison.Ordinal))
 			{
 				stack.Push(new TypeSpecifier
 				{
@@ -191,7 +191,7 @@ internal static class TypeHelper
 				});
 				text = text.Substring(0, text.Length - 1);
 			}
-			else if (text.EndsWith(StringLookup.avo(-573517070), global::System.StringComparison.Ordinal))
+			else if (text.EndsWith(StringLookup.Get(-573517070), global::System.StringComparison.Ordinal))
 			{
 				stack.Push(new TypeSpecifier
 				{
@@ -199,7 +199,7 @@ internal static class TypeHelper
 				});
 				text = text.Substring(0, text.Length - 1);
 			}
-			else if (text.EndsWith(StringLookup.avo(-573517110), global::System.StringComparison.Ordinal))
+			else if (text.EndsWith(StringLookup.Get(-573517110), global::System.StringComparison.Ordinal))
 			{
 				stack.Push(new TypeSpecifier
 				{
@@ -210,7 +210,7 @@ internal static class TypeHelper
 			}
 			else
 			{
-				if (!text.EndsWith(StringLookup.avo(-573517091), global::System.StringComparison.Ordinal))
+				if (!text.EndsWith(StringLookup.Get(-573517091), global::System.StringComparison.Ordinal))
 				{
 					return stack;
 				}
@@ -223,7 +223,7 @@ internal static class TypeHelper
 					switch (text[num])
 					{
 					default:
-						throw new global::System.InvalidOperationException(StringLookup.avo(-573517100));
+						throw new global::System.InvalidOperationException(StringLookup.Get(-573517100));
 					case ',':
 						num2++;
 						break;
@@ -236,7 +236,7 @@ internal static class TypeHelper
 				}
 				if (num3 < 0)
 				{
-					throw new global::System.InvalidOperationException(StringLookup.avo(-573517142));
+					throw new global::System.InvalidOperationException(StringLookup.Get(-573517142));
 				}
 				text = text.Substring(0, num3);
 				stack.Push(new TypeSpecifier

@@ -11,6 +11,10 @@ internal abstract class TypedValue : AbstractValue
 
 	public abstract bool IsEqualTo(TypedValue other);
 
+	public abstract TypedValue CopyFrom(TypedValue source);
+
+	public abstract TypedValue Clone();
+
 	public TypedValue(int nodeType)
 		: base(nodeType)
 	{
