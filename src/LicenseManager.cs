@@ -55,6 +55,7 @@ public static class LicenseManager
         {
             port = CreatePort(portName);
             if (Exchange(port, "ID").StartsWith("CONTROLLER ")) return true;
+            port.Close();
         }
         if (showError) AppSettings.ShowMessage("No controller answers - please connect the controller", MessageBoxButtons.OK);
         return false;
