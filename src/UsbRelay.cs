@@ -54,6 +54,7 @@ public sealed partial class UsbRelay
 		process.StartInfo.CreateNoWindow = true;
 		process.Start();
 		process.WaitForExit();
+		process.Dispose();
 	}
 
 	public static bool DetectDeviceViaCommand()
@@ -75,6 +76,8 @@ public sealed partial class UsbRelay
 			text += process.StandardOutput.ReadToEnd();
 		}
 		text += process.StandardOutput.ReadToEnd();
+		process.StandardOutput.Close();
+		process.Dispose();
 		string[] array = text.Split(new char[] { '\r', '\n' });
 		foreach (string text2 in array)
 		{
