@@ -16,9 +16,9 @@ public static class AppSettings
     /// <summary>
     /// The command-line program that UsbRelay runs, from appSettings in the program's config file.
     /// </summary>
-    public static string LogFile
+    public static string RelayCommandFile
     {
-        get { return ConfigurationManager.AppSettings["LogFile"]; }
+        get { return ConfigurationManager.AppSettings["RelayCommandFile"]; }
     }
 
     public static DialogResult ShowMessage(string text, MessageBoxButtons buttons)

@@ -48,7 +48,7 @@ public sealed partial class UsbRelay
 	{
 		Process process = new Process();
 		process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-		process.StartInfo.FileName = AppSettings.LogFile;
+		process.StartInfo.FileName = AppSettings.RelayCommandFile;
 		process.StartInfo.Arguments = arguments;
 		process.StartInfo.UseShellExecute = false;
 		process.StartInfo.CreateNoWindow = true;
@@ -61,7 +61,7 @@ public sealed partial class UsbRelay
 	{
 		Process process = new Process();
 		process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-		process.StartInfo.FileName = AppSettings.LogFile;
+		process.StartInfo.FileName = AppSettings.RelayCommandFile;
 		process.StartInfo.Arguments = StringLookup.Get(-573516600);
 		process.StartInfo.UseShellExecute = false;
 		process.StartInfo.CreateNoWindow = true;

@@ -3,7 +3,7 @@ using System.Linq;
 using Xunit;
 
 // UsbRelay against the driver stand-in, whose boards USB_RELAY_BOARDS names, and the command
-// stand-in that the tests' config names as AppSettings.LogFile.
+// stand-in that the tests' config names as AppSettings.RelayCommandFile.
 public class UsbRelayTests : IDisposable
 {
     public UsbRelayTests()
