@@ -1,15 +1,15 @@
 internal static class ResourceLoader
 {
-	private static ResourceCache bft;
+	private static ResourceCache cache;
 
 	/// <summary>
 	/// ThreadStatic: each thread opens and keeps its own decrypting stream, so threads never share
 	/// a stream position.
 	/// </summary>
 	[global::System.ThreadStatic]
-	private static global::System.IO.Stream bfu;
+	private static global::System.IO.Stream resourceStream;
 
-	// Decryption key for the embedded resource; supply the real 128-byte value.
+	// Decryption key for the embedded resource; its real 128-byte value is not part of this source.
 	private static readonly byte[] resourceKey = new byte[128];
 
 	/// <summary>
@@ -19,11 +19,11 @@ internal static class ResourceLoader
 	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public static ResourceReader GetReader()
 	{
-		if (bft == null)
+		if (cache == null)
 		{
-			bft = new ResourceCache();
+			cache = new ResourceCache();
 		}
-		return new ResourceReader(bft);
+		return new ResourceReader(cache);
 	}
 
 	public static string GetResourceName()
@@ -33,11 +33,11 @@ internal static class ResourceLoader
 
 	public static global::System.IO.Stream GetResourceStream()
 	{
-		if (bfu == null)
+		if (resourceStream == null)
 		{
 			global::System.IO.Stream manifestResourceStream = typeof(ResourceLoader).Assembly.GetManifestResourceStream("1e0d8c92bde34d7eea5320611af37df9");
-			bfu = StreamCrypto.CreateDecryptingStream(manifestResourceStream, resourceKey, GetResourceName());
+			resourceStream = StreamCrypto.CreateDecryptingStream(manifestResourceStream, resourceKey, GetResourceName());
 		}
-		return bfu;
+		return resourceStream;
 	}
 }

@@ -19,10 +19,9 @@ internal static class StreamCrypto
         Buffer.BlockCopy(keyPrefix, 0, key, 0, keyPrefix.Length);
         Buffer.BlockCopy(suffix, 0, key, keyPrefix.Length, suffix.Length);
 
-        PaddedStreamWriter writer;
         CipherKey modulus = new CipherKey(1, key);
         KeyedCipher cipher = new KeyedCipher(false, modulus, exponent);
-        writer = new PaddedStreamWriter(new BlockStream(false, cipher, false));
+        PaddedStreamWriter writer = new PaddedStreamWriter(new BlockStream(false, cipher, false));
 
         Authenticator authenticator = new Authenticator();
         // The authenticator is keyed from the writer, so the writer must be built first.
