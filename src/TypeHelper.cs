@@ -103,7 +103,7 @@ internal static class TypeHelper
 		{
 			// The open Nullable<> definition itself is excluded; only closed forms such as int?
 			// count.
-			return !t.IsGenericTypeDefinition && (object)t.GetGenericTypeDefinition() == NullableDefinition;
+			return !t.IsGenericTypeDefinition && t.GetGenericTypeDefinition() == NullableDefinition;
 		}
 		return false;
 	}
@@ -176,10 +176,9 @@ internal static class TypeHelper
 	/// Strips suffixes from the end of the name, so, as in GetTypeModifiers, the innermost modifier
 	/// is pushed last. The first unmatched ending stops the loop and returns the stack.
 	/// </summary>
-	public static global::System.Collections.Generic.Stack<TypeSpecifier> ParseTypeModifiers(string modifier)
+	public static global::System.Collections.Generic.Stack<TypeSpecifier> ParseTypeModifiers(string typeName)
 	{
-		int num = 0;
-		string text = modifier;
+		string text = typeName;
 		global::System.Collections.Generic.Stack<TypeSpecifier> stack = new global::System.Collections.Generic.Stack<TypeSpecifier>();
 		while (true)
 		{
@@ -216,43 +215,43 @@ internal static class TypeHelper
 				}
 				// Rank starts at 1 and each comma adds one, so a bracket holding two commas gives
 				// rank 3. Any other character inside the brackets throws.
-				int num2 = 1;
-				int num3 = -1;
-				for (num = text.Length - 2; num >= 0; num--)
+				int rank = 1;
+				int openIndex = -1;
+				for (int index = text.Length - 2; index >= 0; index--)
 				{
-					switch (text[num])
+					switch (text[index])
 					{
 					default:
 						throw new global::System.InvalidOperationException(StringLookup.Get(-573517100));
 					case ',':
-						num2++;
+						rank++;
 						break;
 					case '[':
-						num3 = num;
+						openIndex = index;
 						// Setting the index to -1 ends the scan at the nearest opening bracket.
-						num = -1;
+						index = -1;
 						break;
 					}
 				}
-				if (num3 < 0)
+				if (openIndex < 0)
 				{
 					throw new global::System.InvalidOperationException(StringLookup.Get(-573517142));
 				}
-				text = text.Substring(0, num3);
+				text = text.Substring(0, openIndex);
 				stack.Push(new TypeSpecifier
 				{
 					Kind = ArrayKind,
-					Rank = num2
+					Rank = rank
 				});
 			}
 		}
 	}
 
-	public static global::System.Type ApplyTypeModifiers(global::System.Type t, global::System.Collections.Generic.Stack<TypeSpecifier> dimensions)
+	public static global::System.Type ApplyTypeModifiers(global::System.Type t, global::System.Collections.Generic.Stack<TypeSpecifier> modifiers)
 	{
-		while (dimensions.Count > 0)
+		while (modifiers.Count > 0)
 		{
-			TypeSpecifier spec = dimensions.Pop();
+			TypeSpecifier spec = modifiers.Pop();
 			switch (spec.Kind)
 			{
 			case ArrayKind:
