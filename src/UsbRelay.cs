@@ -68,22 +68,22 @@ public sealed partial class UsbRelay
 		process.StartInfo.RedirectStandardOutput = true;
 		process.StartInfo.RedirectStandardInput = true;
 		process.Start();
-		string text = string.Empty;
+		string output = string.Empty;
 		// Reading stdout while the process runs keeps the child from blocking on a full pipe. The
 		// read after exit collects any output still buffered.
 		while (!process.HasExited)
 		{
-			text += process.StandardOutput.ReadToEnd();
+			output += process.StandardOutput.ReadToEnd();
 		}
-		text += process.StandardOutput.ReadToEnd();
+		output += process.StandardOutput.ReadToEnd();
 		process.StandardOutput.Close();
 		process.Dispose();
-		string[] array = text.Split(new char[] { '\r', '\n' });
-		foreach (string text2 in array)
+		string[] lines = output.Split(new char[] { '\r', '\n' });
+		foreach (string line in lines)
 		{
             // Each line is lower-cased before the check, so it matches only if the lookup value is
             // itself lowercase.
-            if (text2.ToLower().Contains(StringLookup.Get(-573516605)))
+            if (line.ToLower().Contains(StringLookup.Get(-573516605)))
 			{
 				return true;
 			}
@@ -99,18 +99,17 @@ public sealed partial class UsbRelay
         {
             return true;
         }
-		bool flag = false;
-		flag = UsbRelay.Enumerate() != IntPtr.Zero;
+		bool present = UsbRelay.Enumerate() != IntPtr.Zero;
 		// When presence changes, every handle is closed and the driver is exited before
 		// re-enumerating, so no handle outlives its board.
-		if (flag != DevicePresent)
+		if (present != DevicePresent)
 		{
 			UsbRelay.ReleaseAllDevices();
-			if (flag)
+			if (present)
 			{
 				UsbRelay.RefreshDeviceList();
 			}
-			DevicePresent = flag;
+			DevicePresent = present;
 			NeedsRefresh = true;
 			FallbackDetected = false;
 		}
@@ -125,8 +124,8 @@ public sealed partial class UsbRelay
             DevicePresent = true;
             return true;
         }
-		DevicePresent = flag;
-		return flag;
+		DevicePresent = present;
+		return present;
 	}
 
 	public static string GetFirstDeviceSerial()
@@ -157,8 +156,8 @@ public sealed partial class UsbRelay
 
 	public static void RefreshDeviceList()
 	{
-		IntPtr intPtr = UsbRelay.Enumerate();
-		if (intPtr != IntPtr.Zero)
+		IntPtr node = UsbRelay.Enumerate();
+		if (node != IntPtr.Zero)
 		{
 			// The list is cleared only when enumeration returns entries; otherwise earlier entries
 			// stay.
@@ -167,13 +166,13 @@ public sealed partial class UsbRelay
 			// The handle or error code is stored in OpenStatus.
 			for (;;)
 			{
-				UsbRelay.Usb_relay_device_info usb_relay_device_info = (UsbRelay.Usb_relay_device_info)Marshal.PtrToStructure(intPtr, typeof(UsbRelay.Usb_relay_device_info));
-				UsbRelay.Devices.Add(new UsbRelay.RelayDevice(usb_relay_device_info, UsbRelay.OpenWithSerialNumber(usb_relay_device_info.serial_number, usb_relay_device_info.serial_number.Length)));
-				if (usb_relay_device_info.NextPtr == IntPtr.Zero)
+				UsbRelay.Usb_relay_device_info info = (UsbRelay.Usb_relay_device_info)Marshal.PtrToStructure(node, typeof(UsbRelay.Usb_relay_device_info));
+				UsbRelay.Devices.Add(new UsbRelay.RelayDevice(info, UsbRelay.OpenWithSerialNumber(info.serial_number, info.serial_number.Length)));
+				if (info.NextPtr == IntPtr.Zero)
 				{
 					break;
 				}
-				intPtr = usb_relay_device_info.NextPtr;
+				node = info.NextPtr;
 			}
 		}
 	}
@@ -182,9 +181,9 @@ public sealed partial class UsbRelay
 	/// These helpers assume Devices is not empty; on an empty list, indexing throws
 	/// ArgumentOutOfRangeException.
 	/// </summary>
-	public static void SetFirstDeviceChannelCount(int channel)
+	public static void SetFirstDeviceChannelCount(int count)
 	{
-		UsbRelay.Devices[0].SetChannelCount(channel);
+		UsbRelay.Devices[0].SetChannelCount(count);
 	}
 	public static void OpenFirstDeviceChannel(int channel)
 	{
